@@ -1,7 +1,8 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Pause handling stub; each branch reacts to Jump only in its own pause state.
+/// Jump pauses the game and shows the menu's texts; Jump again resumes and hides them.
 /// </summary>
 public class MenuHandler : MonoBehaviour {
     private bool gameIsPaused;
@@ -9,22 +10,29 @@ public class MenuHandler : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        texts = GetComponentsInChildren<GameObject>();
+        texts = GetComponentsInChildren<TextMesh>(true).Select(t => t.gameObject).ToArray();
     }
 
     // Update is called once per frame
     void Update() {
         if (!gameIsPaused) {
             if (Input.GetButtonDown("Jump")) {
-
+                Pause(true);
+                return;
             }
         }
 
         if (gameIsPaused) {
             if (Input.GetButtonDown("Jump"))
             {
-                
+                Pause(false);
             }
         }
+    }
+
+    void Pause(bool paused) {
+        gameIsPaused = paused;
+        Time.timeScale = paused ? 0 : 1;
+        foreach (var text in texts) text.SetActive(paused);
     }
 }

@@ -68,4 +68,12 @@ public class JobTests : IDisposable {
 		Assert.Contains("ad destroyed: YOUR_BANNER_AD_UNIT_ID", output.ToString());
 		Assert.Contains("ad destroyed: YOUR_INTERSTITIAL_AD_UNIT_ID", output.ToString());
 	}
+
+	[Fact]
+	public void JumpPausesOncePerPressAndJumpAgainResumes() {
+		Assert.Contains("[Paused]", Run("jump", "jump"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.DoesNotContain("[Paused]", Run("", "jump"));
+		Assert.Equal(1, Time.timeScale);
+	}
 }
