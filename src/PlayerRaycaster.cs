@@ -31,9 +31,8 @@ public class PlayerRaycaster : MonoBehaviour
             {
                 GameObject.FindWithTag("interaction").GetComponent<TextMesh>().text = nameOfGo.Substring(7);
 
-                // GetButton is true every frame the button is held, so Play is called on each of
-                // those frames.
-                if (Input.GetButton("buttonDown"))
+                // Play once per press, so the sound plays through while the button is held.
+                if (Input.GetButtonDown("buttonDown"))
                 {
                     AudioSource a = GetComponent<AudioSource>();
                     a.Play();

@@ -30,7 +30,7 @@ public class QuantumDoor : MonoBehaviour {
             // Candidate doors belong to inactive rooms other than this one. At least one must
             // exist, or the indexing below throws.
             var doors = Rooms.SelectMany(r => r.Doors, (r, d) => new {r, d}).Where(b => !b.r.Active && b.r != Owner).Select(b => b.d).ToList();
-            var door = doors[(int) (UnityEngine.Random.value*doors.Count)];
+            var door = doors[(int) (UnityEngine.Random.value*doors.Count) % doors.Count];
             var room = door.Owner;
 
             // Reopen every door of both rooms, then close the two doors now joined so passing back

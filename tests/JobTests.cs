@@ -35,6 +35,7 @@ public class JobTests : IDisposable {
 		var used = Run("use");
 		Assert.Contains("i touch! action_Lamp", used);
 		Assert.Contains("sound: Player", used);
+		Assert.DoesNotContain("sound:", Run("use"));
 		Assert.DoesNotContain("[Label]", Run("look 180"));
 	}
 
