@@ -127,7 +127,6 @@ namespace UnityEngine {
 		public static Dictionary<string, float> axes = new();
 		public static HashSet<string> held = new(), last = new();
 		public static float GetAxis(string name) => axes.GetValueOrDefault(name);
-		public static bool GetButton(string name) => held.Contains(name);
 		public static bool GetButtonDown(string name) => held.Contains(name) && !last.Contains(name);
 	}
 
