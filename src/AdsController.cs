@@ -7,9 +7,6 @@ public class AdsController : MonoBehaviour {
 	private InterstitialAd interstitial;
 	private BannerView bannerView;
 
-	public AdsController(){
-	}
-
 	// Use this for initialization
 	public void Start () {
 		bannerView = new BannerView("YOUR_BANNER_AD_UNIT_ID", AdSize.SmartBanner, AdPosition.Top);

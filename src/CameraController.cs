@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class CameraController : MonoBehaviour {
 
-	public CameraController () {
-	}
-
 	void Start () {
 	}
 
