@@ -63,8 +63,8 @@ public class QuantumDoor : MonoBehaviour {
             destination.y = 0.0f;
             room.transform.position = destination;
 
-            var value = transform.eulerAngles.y - door.transform.localEulerAngles.y + 180.0f;
-            room.transform.RotateAround(transform.position, Vector3.up, value);
+            var angle = transform.eulerAngles.y - door.transform.localEulerAngles.y + 180.0f;
+            room.transform.RotateAround(transform.position, Vector3.up, angle);
         }
     }
 }
